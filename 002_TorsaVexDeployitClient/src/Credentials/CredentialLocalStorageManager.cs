@@ -1,0 +1,31 @@
+using System;
+using System.Net;
+using System.IO;
+
+namespace TorsaVex.Deployit.Client.Credentials
+{
+	public class CredentialLocalStorageManager : ICredentialManager
+	{
+		private static string SettingFilePath
+		{
+			get
+			{
+				var roaming = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+				// The per-user local application data folder does not roam, so credentials stay on
+				// this machine.
+				return Path.Combine(roaming, "Torsavex", "Deployit", "credentials.data");
+			}
+		}
+
+		public NetworkCredential Get(Uri serverUri)
+		{
+			return EncryptedCredentialsXmlPersister.Get(serverUri, SettingFilePath);
+		}
+
+		public void Set(Uri uri, NetworkCredential credentials)
+		{
+			EncryptedCredentialsXmlPersister.Set(uri, credentials, SettingFilePath);
+		}
+
+	}
+}
