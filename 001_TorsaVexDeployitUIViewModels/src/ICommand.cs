@@ -1,5 +1,4 @@
 using System.Windows.Input;
-using Microsoft.Practices.Prism.Commands;
 
 namespace TorsaVex.Deployit.UI.ViewModels
 {
