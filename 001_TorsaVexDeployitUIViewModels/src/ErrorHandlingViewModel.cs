@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
+using System.Linq;
 using Microsoft.Practices.Prism.ViewModel;
 
 namespace TorsaVex.Deployit.UI.ViewModels
@@ -25,6 +27,22 @@ namespace TorsaVex.Deployit.UI.ViewModels
 
     protected void UpdateError(string key, List<string> errorList)
     {
+      if (errorList == null || errorList.Count == 0)
+      {
+        _errorList.Remove(key);
+      }
+      else
+      {
+        _errorList[key] = errorList;
+      }
+      var messages = _errorList.Values.SelectMany(errors => errors).ToList();
+      _error = messages.Count == 0 ? null : string.Join(Environment.NewLine, messages);
+      RaisePropertyChanged(key);
+      RaisePropertyChanged("Error");
+      if (_parentViewModel != null)
+      {
+        _parentViewModel.UpdateError(key, errorList);
+      }
     }
 
     public string Error
@@ -35,7 +53,11 @@ namespace TorsaVex.Deployit.UI.ViewModels
     public string this[string columnName]
     {
       // WPF reads a null result as no error for that field.
-      get { return null; }
+      get
+      {
+        List<string> errors;
+        return _errorList.TryGetValue(columnName, out errors) ? string.Join(Environment.NewLine, errors) : null;
+      }
     }
   }
 }
