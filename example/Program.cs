@@ -35,9 +35,10 @@ namespace TorsaVex.Deployit.Example
 				{
 					foreach (var field in ServerSettingsViewModel.Fields)
 					{
-						if (settings[field] != null)
+						var message = settings[field];
+						if (message != null)
 						{
-							Console.WriteLine(settings[field]);
+							Console.WriteLine(message);
 						}
 					}
 					return 1;
