@@ -18,22 +18,20 @@ namespace TorsaVex.Deployit.Client.Credentials
 			// Encrypted with CurrentUser scope and no extra entropy, so the file is tied to this
 			// Windows account.
 			byte[] encryptedData = ProtectedData.Protect(data, null, DataProtectionScope.CurrentUser);
-			var doc = filePath;
-			var dir = Path.GetDirectoryName(doc);
+			var dir = Path.GetDirectoryName(filePath);
 			if (!Directory.Exists(dir))
 			{
 				Directory.CreateDirectory(dir);
 			}
 			// The whole file is rewritten each save; the last writer wins.
-			File.WriteAllBytes(doc, encryptedData);
+			File.WriteAllBytes(filePath, encryptedData);
 		}
 		private static XDocument GetCredentialDocument(string filePath)
 		{
-			var file = filePath;
-			if (!File.Exists(file)) {
+			if (!File.Exists(filePath)) {
 				return null;
 			}
-			byte[] encryptedData = File.ReadAllBytes(file);
+			byte[] encryptedData = File.ReadAllBytes(filePath);
 			// Only the same Windows user can decrypt this; a file written under another account
 			// throws here.
 			byte[] data = ProtectedData.Unprotect(encryptedData, null, DataProtectionScope.CurrentUser);
@@ -93,14 +91,12 @@ namespace TorsaVex.Deployit.Client.Credentials
 			}
 			// Unlike Get, read or decrypt failures propagate out of Set, so a corrupt store blocks
 			// saving until the file is removed.
-			var doc = GetCredentialDocument(filePath);
+			var document = GetCredentialDocument(filePath);
 
-			if (doc == null)
+			if (document == null)
 			{
-				doc = new XDocument(new XElement("Servers"));
+				document = new XDocument(new XElement("Servers"));
 			}
-
-			var document = doc;
 
 			if (document.Root == null)
 			{
