@@ -10,10 +10,10 @@ namespace TorsaVex.Deployit.Client.Credentials
 		{
 			get
 			{
-				var roaming = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+				var localAppData = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
 				// The per-user local application data folder does not roam, so credentials stay on
 				// this machine.
-				return Path.Combine(roaming, "Torsavex", "Deployit", "credentials.data");
+				return Path.Combine(localAppData, "Torsavex", "Deployit", "credentials.data");
 			}
 		}
 
