@@ -44,13 +44,11 @@ namespace TorsaVex.Deployit.Client.Credentials
 			{
 				// The first Server whose url matches ignoring case wins; a Server without a url
 				// attribute or with an unparsable url throws here rather than being skipped.
-				return document.Root.Elements("Server").Select(serverNode => new
-				{
-					serverNode, url = serverNode.Attribute("url").Value
-				}).Select(p => new
-				{
-					p, uri = new System.Uri(p.url)
-				}).Where(p => System.Uri.Compare(p.uri, serverUri, System.UriComponents.AbsoluteUri, System.UriFormat.SafeUnescaped, System.StringComparison.InvariantCultureIgnoreCase) == 0).Select(p => p.p.serverNode).FirstOrDefault();
+				return (from serverNode in document.Root.Elements("Server")
+					let url = serverNode.Attribute("url").Value
+					let uri = new System.Uri(url)
+					where System.Uri.Compare(uri, serverUri, System.UriComponents.AbsoluteUri, System.UriFormat.SafeUnescaped, System.StringComparison.InvariantCultureIgnoreCase) == 0
+					select serverNode).FirstOrDefault();
 			}
 			return null;
 		}
